@@ -1,0 +1,10 @@
+namespace GeneticAlgorithms.Alphabets
+{
+    public enum LetterCases
+    {
+        Lowercase,
+        Uppercase,
+        All
+    }
+
+}
