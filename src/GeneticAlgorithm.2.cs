@@ -8,7 +8,6 @@ using GeneticAlgorithms.Alphabets;
 using GeneticAlgorithms.Operators;
 using GeneticAlgorithms.Populations;
 using GeneticAlgorithms.Genomes;
-using GeneticAlgorithms.GeneExpressionProgramming;
 
 #endregion
 
@@ -174,9 +173,9 @@ namespace GeneticAlgorithms
 
             // Update generic stats
             status.Generation = population.Generations;
-            status.AverageFitness = population.AverageFitness;
+            status.AverageFitness = population.AverageFitness.Value;
             status.BestFitness = population.BestFitness;
-            status.Variance = population.Variance;
+            status.Variance = population.Variance.Value;
             status.PopSize = population.Count;
             status.GenerationVariance = population.GenerationVariance;
 

@@ -18,19 +18,6 @@ namespace GeneticAlgorithms
         double CalcFitness(IGenome<TGene> genome);
     }
 
-    public interface IGeneticInitializer<TGene>
-    {
-        /// <summary>
-        /// Initializes a genome.
-        /// </summary>
-        /// <param name="genome">The genome to initialize.</param>
-        void Initialize(IGenome<TGene> genome);
-        /// <summary>
-        /// Sets a single gene at genePos. It must be below genome.Length.
-        /// </summary>
-        void InitializeGene(IGenome<TGene> genome, int genePos);
-    }
-
     public interface IGeneticSelector<TGene>
     {
         /// <summary>
@@ -60,11 +47,5 @@ namespace GeneticAlgorithms
         /// Fills the children array from the parents array.
         /// </summary>
         void Cross(IGenome<TGene>[] parents, IGenome<TGene>[] children);
-    }
-
-    public interface IGeneticMutator<TGene>
-    {
-        double MutationProbability { get; set; }
-        void Mutate(IGenome<TGene> genome);
     }
 }

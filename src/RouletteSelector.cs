@@ -67,7 +67,7 @@ namespace GeneticAlgorithms
             {
                 // Generate a pseudo random number
                 // and find the corresponding genome
-                double d = GeneticRandomGenerator.NextDouble() * total;
+                double d = GeneticRandomGenerator.Default.NextDouble() * total;
 
                 int x = Array.BinarySearch<double>(genomesBottom, 0, population.Count,d);
                 

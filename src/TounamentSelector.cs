@@ -45,8 +45,8 @@ namespace GeneticAlgorithms
             // different selection.
             for (int i = 0; i < count; i++)
             {
-				int r1 = GeneticRandomGenerator.Next(population.Count);
-				int r2 = GeneticRandomGenerator.Next(population.Count);
+				int r1 = GeneticRandomGenerator.Default.Next(population.Count);
+				int r2 = GeneticRandomGenerator.Default.Next(population.Count);
 
                 // Compare the two
                 if (r1 != r2 && population[r2].Fitness > population[r1].Fitness)

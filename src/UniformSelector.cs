@@ -29,7 +29,7 @@ namespace GeneticAlgorithms
             for (int i = 0; i < count; i++)
             {
                 // Select Seeds (parents) for sires
-                int r1 = GeneticRandomGenerator.Next(population.Count);
+                int r1 = GeneticRandomGenerator.Default.Next(population.Count);
 
                 yield return population[r1];
             }

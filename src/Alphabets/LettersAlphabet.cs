@@ -32,7 +32,7 @@ namespace GeneticAlgorithms.Alphabets
                 range = Diff;
             }
 
-            if (lettersCase == LetterCases.Lower)
+            if (lettersCase == LetterCases.Lowercase)
             {
                 firstVal = (int)'a';
             }

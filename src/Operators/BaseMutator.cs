@@ -1,6 +1,7 @@
 #region Using Directives
 
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Operators.Mutation;
 using GeneticAlgorithms.Tools;
 
 #endregion
@@ -19,7 +20,7 @@ namespace GeneticAlgorithms.Operators
     public abstract class BaseMutator<TGene> : IGeneticMutator<TGene>
     {
         /// <summary>
-        /// Passed straight to FlipCoin for every gene; no range check is made here.
+        /// Passed straight to NextBool for every gene; no range check is made here.
         /// </summary>
         private double mutationProb;
         /// <summary>
@@ -55,7 +56,7 @@ namespace GeneticAlgorithms.Operators
             // gene changes on average.
             for (int i = 0; i < genome.Length; i++)
             {
-                if (GeneticRandomGenerator.FlipCoin(mutationProb))
+                if (GeneticRandomGenerator.Default.NextBool(mutationProb))
                 {
                     // The old value is captured before mutation so the trace can show the change.
                     var c = genome[i];

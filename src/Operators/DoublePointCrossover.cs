@@ -32,10 +32,10 @@ namespace GeneticAlgorithms.Operators
         /// </summary>
         protected override void Init(int max)
         {
-            cutPoint1 = GeneticRandomGenerator.Next(max);
+            cutPoint1 = GeneticRandomGenerator.Default.Next(max);
             // The two points are drawn independently and may arrive in either order; order doesn't
             // matter since each only toggles.
-            cutPoint2 = GeneticRandomGenerator.Next(max);
+            cutPoint2 = GeneticRandomGenerator.Default.Next(max);
         }
     }
 }

@@ -1,6 +1,7 @@
 #region Using Directives
 
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Operators.Initialization;
 
 #endregion
 

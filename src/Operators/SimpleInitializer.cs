@@ -1,5 +1,6 @@
 using System;
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Operators.Initialization;
 using GeneticAlgorithms.Tools;
 
 namespace GeneticAlgorithms.Operators
@@ -18,7 +19,7 @@ namespace GeneticAlgorithms.Operators
         /// </summary>
         public void InitializeGene(IGenome<TGene> genome, int genePos)
         {
-            int value = GeneticRandomGenerator.Next(genome.Alphabet.Range);
+            int value = GeneticRandomGenerator.Default.Next(genome.Alphabet.Range);
             genome[genePos] = genome.Alphabet.ConvertFromInt(value);
         }
     }

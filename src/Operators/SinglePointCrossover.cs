@@ -32,7 +32,7 @@ namespace GeneticAlgorithms.Operators
         /// </summary>
         protected override void Init(int max)
         {
-            cutPoint = GeneticRandomGenerator.Next(max);
+            cutPoint = GeneticRandomGenerator.Default.Next(max);
         }
     }
 }

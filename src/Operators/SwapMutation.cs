@@ -26,7 +26,7 @@ namespace GeneticAlgorithms.Operators
         protected override void MutateGene(IGenome<TGene> genome, int position)
         {
             // The partner may be the same position, in which case Swap does nothing.
-            int j = GeneticRandomGenerator.Next(genome.Length);
+            int j = GeneticRandomGenerator.Default.Next(genome.Length);
             var c = genome[j];
             
             Swap(genome, position, j);

@@ -25,7 +25,7 @@ namespace GeneticAlgorithms.Operators
         {
             // Position is ignored; each gene toggles the parent mapping with a coin flip, so runs
             // of swapped genes vary in length.
-            return GeneticRandomGenerator.FlipCoin();
+            return GeneticRandomGenerator.Default.NextBool();
         }
     }
 }

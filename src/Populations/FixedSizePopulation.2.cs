@@ -4,6 +4,8 @@ using System.Linq;
 using GeneticAlgorithms.ComponentModel;
 using GeneticAlgorithms.Factories;
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Operators.Initialization;
+using GeneticAlgorithms.Operators.Mutation;
 
 namespace GeneticAlgorithms.Populations
 {

@@ -4,6 +4,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Operators.Initialization;
+using GeneticAlgorithms.Operators.Mutation;
 using GeneticAlgorithms.Factories;
 
 #endregion
@@ -344,6 +346,16 @@ namespace GeneticAlgorithms.Populations
 
                 return variance.Value;
             }
+        }
+
+        double? IPopulation.AverageFitness
+        {
+            get { return AverageFitness; }
+        }
+
+        double? IPopulation.Variance
+        {
+            get { return Variance; }
         }
 
         public double? GenerationVariance
