@@ -34,8 +34,8 @@ namespace GeneticAlgorithms
 
             int remainCount = count;
 
-            // Rank r is read as population[r] after sorting, so the order that Sort produces
-            // decides which genome counts as first.
+            // Sort puts the fittest genome last, so rank r is read from the end and rank 0 is the
+            // fittest genome.
             population.Sort();
 
             for (int rank = 0; rank < childrenPerRank.Count; ++rank)
@@ -47,7 +47,7 @@ namespace GeneticAlgorithms
                     if (remainCount <= 0)
                         break;
 
-                    yield return population[rank];
+                    yield return population[population.Count - 1 - rank];
                 }
             }
         }

@@ -71,6 +71,17 @@ namespace GeneticAlgorithms.Tests
         }
 
         [Fact]
+        public void RankingGivesTheLargestShareToTheFittestGenome()
+        {
+            var population = PopulationOf(3, 7, 1, 9, 0, 5, 8, 2, 6, 4);
+
+            var selected = new RankingSelector<ArrayGenome<int>, int>().SelectGenomes(population, 10).Select(g => g.Fitness.Value).ToList();
+
+            Assert.Equal(new double[] { 9, 9, 9, 8, 8, 8, 7, 7, 7, 6 }, selected);
+            Assert.DoesNotContain(0, selected);
+        }
+
+        [Fact]
         public void CrossoversSwitchParentsAtTheirCutPoints()
         {
             Script(2);

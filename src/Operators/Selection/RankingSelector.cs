@@ -54,18 +54,18 @@ namespace GeneticAlgorithms.Operators.Selection
 
             int remaining = selectCount;
 
-            // Sort puts the best genome last in the fixed-size population, so popPos 0 is the
-            // lowest fitness in that case.
+            // Sort puts the best genome last, so rank popPos is read from the end and rank 0 is
+            // the fittest genome.
             population.Sort();
             for (int popPos=0; popPos<childrenPerRank.Count; popPos++)
             {
-                // Rank popPos contributes childrenPerRank[popPos] copies of genome popPos, until
-                // selectCount copies have been yielded.
+                // Rank popPos contributes childrenPerRank[popPos] copies of the popPos-th fittest
+                // genome, until selectCount copies have been yielded.
                 for (int i=0; i<childrenPerRank[popPos]; i++)
                 {
                     if (remaining <= 0)
                         break;
-                    yield return population[popPos];
+                    yield return population[population.Count - 1 - popPos];
                     remaining--;
                 }
             }
