@@ -272,10 +272,10 @@ namespace GeneticAlgorithms.Populations
 			// Add to history
 			AddAverage(averageFitness.Value);
 
-            // calculate generational variance
+            // calculate generational variance, once there are the averages of two generations
             // d = a.fitness - averagefitness
             // variance = Sum (d^2) / N
-            if (averagesHistory.Count > 0)
+            if (averagesHistory.Count > 1)
             {
                 sum = 0.0;
 
@@ -291,8 +291,7 @@ namespace GeneticAlgorithms.Populations
                     sum += diff * diff;
                 }
             
-                // Also a standard deviation; averages 2, 4 give mean 3 and value 1. With a single
-                // entry it is 0.
+                // Also a standard deviation; averages 2, 4 give mean 3 and value 1.
                 generationVariance = Math.Sqrt(sum / averagesHistory.Count);
             }
             else
@@ -388,7 +387,8 @@ namespace GeneticAlgorithms.Populations
             // Reset generation counter.
             generations = 0;
             
-            UpdateStats();
+            // A new run starts a new history; the next UpdateStats records its first average.
+            averagesHistory.Clear();
         }
 
         /// <summary>

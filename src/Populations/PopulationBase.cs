@@ -99,10 +99,10 @@ namespace GeneticAlgorithms.Populations
 	        BestFitness = this.Max(g=>g.Fitness.Value);
             AverageFitness = this.Average(g => g.Fitness);
             Variance = Math.Sqrt(this.Average(g => Math.Pow(g.Fitness.Value - AverageFitness.Value, 2)));
-            // The average is added before the history is read, so the history always has at least
-            // one entry at this point.
+            // A spread needs the averages of at least two generations; until then it is null, and
+            // GeneticAlgorithm.CheckStop skips the convergence check.
             AddAverage(AverageFitness.Value);
-            if (AveragesHistory.Count > 0)
+            if (AveragesHistory.Count > 1)
             {
                 var generationAverage = AveragesHistory.Average();
                 // This is the spread of the last few generation averages. A small value means the
@@ -130,8 +130,9 @@ namespace GeneticAlgorithms.Populations
         public virtual int EliteSize { get; set; }
 
         /// <summary>
-        /// Re-randomises every genome and clears its fitness. UpdateStats then sees the null
-        /// fitness and recomputes the fitness of the whole population.
+        /// Re-randomises every genome, clears its fitness and starts a new history of averages.
+        /// The next UpdateStats then sees the null fitness, recomputes the fitness of the whole
+        /// population and records its first average.
         /// </summary>
         public virtual void Initialize()
         {
@@ -142,7 +143,7 @@ namespace GeneticAlgorithms.Populations
             }
 
             Generations = 0;
-            UpdateStats();
+            AveragesHistory.Clear();
         }
 
         /// <summary>

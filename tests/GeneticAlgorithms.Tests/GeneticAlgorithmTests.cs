@@ -102,6 +102,21 @@ namespace GeneticAlgorithms.Tests
         }
 
         [Fact]
+        public void MinGenerationVarianceStopsOnceTheAveragesOfTwoGenerationsAgree()
+        {
+            var ga = new GeneticAlgorithm(20, 8, g => 1, new GAConfigurationBase(null, 1000, null, true, 0.0001));
+            Assert.Null(ga.Status.GenerationVariance);
+
+            ga.Evolve();
+
+            Assert.InRange(ga.Status.Generation, 1, 10);
+            Assert.Equal(0, ga.Status.GenerationVariance);
+
+            ga.Initialize();
+            Assert.Null(ga.Status.GenerationVariance);
+        }
+
+        [Fact]
         public void SteppingMovesTheRunStatusAndCancelStopsEvolve()
         {
             var ga = new GeneticAlgorithm(10, 8, CountTrue, new GAConfigurationBase(100));
