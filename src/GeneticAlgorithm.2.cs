@@ -8,6 +8,7 @@ using GeneticAlgorithms.Alphabets;
 using GeneticAlgorithms.Operators;
 using GeneticAlgorithms.Populations;
 using GeneticAlgorithms.Genomes;
+using GeneticAlgorithms.Tools;
 
 #endregion
 
@@ -178,6 +179,7 @@ namespace GeneticAlgorithms
             status.Variance = population.Variance.Value;
             status.PopSize = population.Count;
             status.GenerationVariance = population.GenerationVariance;
+            status.Diversity = DiversityCalculator.Calculate<IGenome<TGene>, TGene>(population);
 
             // ElapsedTime is only updated during Evolve.
             if (startTime != null)

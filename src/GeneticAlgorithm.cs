@@ -143,6 +143,7 @@ namespace GeneticAlgorithms
             Status.Variance = this.Population.Variance.Value;
             Status.PopSize = this.Population.Count;
             Status.GenerationVariance = Population.GenerationVariance;
+            Status.Diversity = DiversityCalculator.Calculate<TGenome, TGene>(Population);
             if (startTime != null)
             {
                 Status.ElapsedTime = DateTime.Now - startTime.Value;

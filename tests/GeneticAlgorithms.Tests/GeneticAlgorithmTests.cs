@@ -16,7 +16,7 @@ using Xunit;
 
 namespace GeneticAlgorithms.Tests
 {
-    public class GeneticAlgorithmTests
+    public class GeneticAlgorithmTests : RandomScriptingTests
     {
         private static double CountTrue(BinaryGenome genome)
         {
@@ -168,6 +168,19 @@ namespace GeneticAlgorithms.Tests
 
             ga.Evolve();
             Assert.True(ga.Status.ElapsedTime > TimeSpan.Zero);
+        }
+
+        [Theory]
+        [InlineData(0.0, new double[] { 1, 0, 1, 0, 1, 0 })]
+        [InlineData(1.0, new double[] { 0, 1, 1, 0 })]
+        [InlineData(2.0 / 3, new double[] { 0, 0, 0, 1, 1, 1 })]
+        public void DiversityIsTheShareOfDifferingGenesOverEveryPairOfGenomes(double diversity, double[] genes)
+        {
+            Script(genes);
+
+            var ga = new GeneticAlgorithm(genes.Length / 2, 2, CountTrue, new GAConfigurationBase(3));
+
+            Assert.Equal(diversity, ga.Status.Diversity, 10);
         }
 
         [Fact]
