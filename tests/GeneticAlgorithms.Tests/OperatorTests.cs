@@ -32,7 +32,7 @@ namespace GeneticAlgorithms.Tests
             return population;
         }
 
-        private static ArrayGenome<int> Genome(params int[] genes)
+        internal static ArrayGenome<int> Genome(params int[] genes)
         {
             var genome = new ArrayGenome<int>(new IntAlphabet(), genes.Length);
             genome.SetValues(i => genes[i]);
