@@ -256,14 +256,15 @@ namespace GeneticAlgorithms
 
         private bool DoStepped()
         {
-            // Allow the user to stop evolution.
-
-            if (stepped != null)
+            // Allow the user to stop evolution. The handlers are read once, so an unsubscribe on
+            // another thread cannot leave a null to call.
+            CancelEventHandler handler = stepped;
+            if (handler != null)
             {
                 CancelEventArgs e = 
                     new CancelEventArgs(false);
 
-                stepped(
+                handler(
                     this,
                     e);
 

@@ -185,11 +185,13 @@ namespace GeneticAlgorithms
 
         private bool DoStepped()
         {
-            // Returns true when there are no handlers, so evolution carries on.
-            if (Stepped != null)
+            // Returns true when there are no handlers, so evolution carries on. The handlers are
+            // read once, so an unsubscribe on another thread cannot leave a null to call.
+            var handler = Stepped;
+            if (handler != null)
             {
                 var e = new CancelEventArgs(false);
-                Stepped(this, e);
+                handler(this, e);
                 return !e.Cancel;
             }
             return true;

@@ -85,7 +85,10 @@ namespace GeneticAlgorithms.Populations
                         if (children[j].Fitness < children[k].Fitness)
                             k = j;
 
-                    children[k] = this.Genomes[i];
+                    // The worst child gives way: the child at i moves into its place, and elite i
+                    // takes position i.
+                    children[k] = children[i];
+                    children[i] = this.Genomes[i];
                 }
             }
 
