@@ -34,11 +34,11 @@ namespace GeneticAlgorithms.Alphabets
 
             if (lettersCase == LetterCases.Lowercase)
             {
-                firstVal = (int)'a';
+                firstVal = 'a';
             }
             else
             {
-                firstVal = (int)'A';
+                firstVal = 'A';
             }
         }
 

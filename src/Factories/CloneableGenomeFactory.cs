@@ -21,7 +21,7 @@ namespace GeneticAlgorithms.Factories
 
         public CloneableGenomeFactory(TGenome cloneableGenome)
         {
-            this.cloningSource = (ICloneable)cloneableGenome;
+            this.cloningSource = cloneableGenome;
         }
 
         #endregion

@@ -253,7 +253,7 @@ namespace GeneticAlgorithms.Populations
                     bestFitness = g.Fitness;
             }
 
-            averageFitness = sum / (double)Count;
+            averageFitness = sum / Count;
             
             // calculate variance
             // d = g.fitness - averagefitness
@@ -267,7 +267,7 @@ namespace GeneticAlgorithms.Populations
 
             // Despite the name, this stores the standard deviation, the square root of the mean
             // squared deviation; fitnesses 1, 3 give mean 2 and value 1.
-            variance = Math.Sqrt(sum / (double)Count);
+            variance = Math.Sqrt(sum / Count);
 
 			// Add to history
 			AddAverage(averageFitness.Value);
