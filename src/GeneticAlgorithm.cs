@@ -167,12 +167,9 @@ namespace GeneticAlgorithms
             if (Configuration.MaxGenerations <= Status.Generation)
                 return true;
 
-            if (Configuration.MaxMilliseconds.HasValue && startTime != null)
-            {
-                var timeMs = DateTime.Now - startTime.Value;
-                if (timeMs.TotalMilliseconds >= Configuration.MaxMilliseconds.Value)
-                    return true;
-            }
+            if (Configuration.MaxMilliseconds.HasValue && startTime != null
+                && (DateTime.Now - startTime.Value).TotalMilliseconds >= Configuration.MaxMilliseconds.Value)
+                return true;
 
             // Both values must be set for the convergence check to apply.
             if (Configuration.MinGenerationVariance != null &&

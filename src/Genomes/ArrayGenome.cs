@@ -93,8 +93,7 @@ namespace GeneticAlgorithms.Genomes
         /// </summary>
         public object Clone()
         {
-            ArrayGenome<TGene> newGenome = new ArrayGenome<TGene>(this.Alphabet, this.Length);
-            return newGenome;
+            return new ArrayGenome<TGene>(this.Alphabet, this.Length);
         }
 
         #endregion

@@ -104,8 +104,7 @@ namespace GeneticAlgorithms.Populations
         public override void Sort()
         {
             // The cast relies on Genomes being the array handed to the base constructor.
-            var items = (IGenome<TGene>[])Genomes;
-            Array.Sort(items, CompareFitness);
+            Array.Sort((IGenome<TGene>[])Genomes, CompareFitness);
         }
 
         /// <summary>

@@ -159,8 +159,7 @@ namespace GeneticAlgorithms.Populations
         /// </summary>
         public override void Sort()
         {
-            var array = (TGenome[]) Genomes;
-            Array.Sort(array, (g1, g2) => g1.Fitness.Value.CompareTo(g2.Fitness.Value));
+            Array.Sort((TGenome[])Genomes, (g1, g2) => g1.Fitness.Value.CompareTo(g2.Fitness.Value));
         } 
 
         #endregion

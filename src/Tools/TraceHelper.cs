@@ -59,8 +59,7 @@ namespace GeneticAlgorithms.Tools
         /// <param name="args">The args.</param>
         public static void Write(string format, params object[] args)
         {
-            string s = string.Format(CultureInfo.CurrentCulture, format, args);
-            Write(s, TraceLevel.Info);
+            Write(string.Format(CultureInfo.CurrentCulture, format, args), TraceLevel.Info);
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace GeneticAlgorithms.Tools
         /// <param name="args">The args.</param>
         public static void WriteLine(string format, params object[] args)
         {
-            string s = string.Format(CultureInfo.CurrentCulture, format, args);
-            WriteLine(s, TraceLevel.Info);
+            WriteLine(string.Format(CultureInfo.CurrentCulture, format, args), TraceLevel.Info);
         }
 
         /// <summary>

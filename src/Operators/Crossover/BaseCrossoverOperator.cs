@@ -82,10 +82,9 @@ namespace GeneticAlgorithms.Operators.Crossover
         {
             if (parents.Length != Cardinality || children.Length != Cardinality)
             {
-                var s = string.Format(CultureInfo.CurrentCulture,
+                throw new ArgumentException(string.Format(CultureInfo.CurrentCulture,
                     "Wrong cardinality for the parents or children array. Expected length: {0}\nReceived length:\n parents:{1}\nchildren:{2}",
-                    Cardinality, parents.Length, children.Length);
-                throw new ArgumentException(s);
+                    Cardinality, parents.Length, children.Length));
             }
         }
 
