@@ -20,7 +20,7 @@ namespace GeneticAlgorithms.Operators.Mating
         {
             // The same array is yielded each time and refilled afterwards, so callers must copy it
             // before asking for the next pair.
-            TGenome[] pair = new TGenome[2];
+            TGenome[] pair = new TGenome[Cardinality];
 
             int pos = 0;
             foreach (TGenome genome in genomes)
