@@ -101,20 +101,20 @@ namespace GeneticAlgorithms.Genomes
             byte[] bytes = new byte[byteCount];
 
             //Read off one gene at a time and build the return array
-            int chromosome = 0;
+            int geneIndex = 0;
             for (int i = 0; i < byteCount; i++)
             {
-                byte aux = 0;
+                byte currentByte = 0;
                 for (int j = 0; j < bitPerByte; j++)
                 {
                     //if the current bit is 1, turn it on
-                    if (chromosome < this.Length && this.genes[chromosome])
-                        aux |= (byte)(1 << j);
+                    if (geneIndex < this.Length && this.genes[geneIndex])
+                        currentByte |= (byte)(1 << j);
 
                     //next gene
-                    chromosome++;
+                    geneIndex++;
                 }
-                bytes[i] = aux;
+                bytes[i] = currentByte;
             }
 
             return bytes;
