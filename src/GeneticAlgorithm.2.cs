@@ -124,7 +124,7 @@ namespace GeneticAlgorithms
 		/// </summary>
 		public void Evolve()
         {
-            bool stopThisTime = false;
+            bool cancel = false;
 
             // The time limit and ElapsedTime are measured only while Evolve runs; startTime is
             // cleared on exit.
@@ -137,7 +137,7 @@ namespace GeneticAlgorithms
             {
                 if (!ExecuteStep())
                 {
-                    stopThisTime = true;
+                    cancel = true;
                     break;
                 }
             }
@@ -146,7 +146,7 @@ namespace GeneticAlgorithms
 
             // When stopping for a limit rather than cancellation, handlers get one final
             // notification, now seeing RunStatus Stopped.
-            if (!stopThisTime)
+            if (!cancel)
                 DoStepped();
 
             // Cleared so that UpdateStatus after Evolve no longer refreshes ElapsedTime and

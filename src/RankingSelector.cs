@@ -60,16 +60,16 @@ namespace GeneticAlgorithms
             // For popSize 10, the shares are ceil(2.5)=3, then ceil(2.1)=3 with 4 left, then 3
             // with 1 left, then min(3,1)=1. That gives [3,3,3,1], and the shares always sum to
             // popSize.
-            int firstRankCount = (int)Math.Ceiling(FirstPercentage * popSize);
-            remainCount -= firstRankCount;
-            childrenPerRank.Add(firstRankCount);
+            int rankCount = (int)Math.Ceiling(FirstPercentage * popSize);
+            remainCount -= rankCount;
+            childrenPerRank.Add(rankCount);
 
             while (remainCount > 0)
             {
                 // Capping at remainCount keeps the total from exceeding popSize.
-                firstRankCount = (int)Math.Min(Math.Ceiling(firstRankCount * DecreaseFactor), remainCount);
-                childrenPerRank.Add(firstRankCount);
-                remainCount -= firstRankCount;
+                rankCount = (int)Math.Min(Math.Ceiling(rankCount * DecreaseFactor), remainCount);
+                childrenPerRank.Add(rankCount);
+                remainCount -= rankCount;
             }
         }
     }

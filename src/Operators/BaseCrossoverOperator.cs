@@ -52,7 +52,7 @@ namespace GeneticAlgorithms.Operators
             }
         }
 
-        private void ChechCardinality(IGenome<TGene>[] parents, IGenome<TGene>[] children)
+        private void CheckCardinality(IGenome<TGene>[] parents, IGenome<TGene>[] children)
         {
             // Both arrays must match the operator's cardinality exactly, or the cross is rejected
             // before any gene is copied.
@@ -78,7 +78,7 @@ namespace GeneticAlgorithms.Operators
         /// </remarks>
         public virtual void Cross(IGenome<TGene>[] parents, IGenome<TGene>[] children)
         {
-            ChechCardinality(parents, children);
+            CheckCardinality(parents, children);
 
             // Should crossover happen at the current position.
             bool switchFlag = true;

@@ -59,11 +59,11 @@ namespace GeneticAlgorithms.Operators
                 if (GeneticRandomGenerator.Default.NextBool(mutationProb))
                 {
                     // The old value is captured before mutation so the trace can show the change.
-                    var c = genome[i];
+                    var oldValue = genome[i];
 
                     MutateGene(genome, i);
 
-                    TraceHelper.WriteLine("Changing gene {0} from {1} to {2}", i, c, genome[i]);
+                    TraceHelper.WriteLine("Changing gene {0} from {1} to {2}", i, oldValue, genome[i]);
                 }
             }
         }

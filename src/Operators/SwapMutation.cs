@@ -27,13 +27,13 @@ namespace GeneticAlgorithms.Operators
         {
             // The partner may be the same position, in which case Swap does nothing.
             int j = GeneticRandomGenerator.Default.Next(genome.Length);
-            var c = genome[j];
+            var oldValue = genome[j];
             
             Swap(genome, position, j);
 
             // Uses Write, not WriteLine, so this text is prefixed to the line that Mutate writes
             // afterwards.
-            TraceHelper.Write("Changing gene {0} from {1} to {2} and ", j, c, genome[j]);
+            TraceHelper.Write("Changing gene {0} from {1} to {2} and ", j, oldValue, genome[j]);
         }
     }
 }
