@@ -30,7 +30,7 @@ namespace GeneticAlgorithms
 
         /// <summary>
         /// Gets or sets the maximum generation number for G.A. evolution 
-        /// (a stop-condition is fulfilled if <see cref="IGenerationAlgorithm.Population.Generation" /> is greater).
+        /// (a stop-condition is fulfilled if <see cref="IGAStatus.Generation" /> is greater).
         /// </summary>
         [Category("Stop Conditions")]
         [Description("Determines the maxValue number of generations allowed.")]
@@ -38,7 +38,7 @@ namespace GeneticAlgorithms
 
         /// <summary>
         /// Gets or sets the desired fitness value for G.A. evolution 
-        /// (a stop-condition is fulfilled if <see cref="IGenerationAlgorithm.Population.BestFitness" /> is lower).
+        /// (a stop-condition is fulfilled if <see cref="IGAStatus.BestFitness" /> is lower).
         /// </summary>
         [Category("Stop Conditions")]
         [Description("The (best) fitness value to be reached.")]
@@ -111,7 +111,7 @@ namespace GeneticAlgorithms
         }
 
         /// <summary>
-        /// Creates a new instance of <see cref="GAConfigurationBase" /> using the maxValue generation as 
+        /// Creates a new instance of <see cref="GAConfigurationBase" /> using the maximum generation as 
         /// the stop criteria.
         /// </summary>
         /// <param name="maxGenerations">Defines the maximum number of generations a GA will evolve.</param>

@@ -12,14 +12,14 @@ namespace GeneticAlgorithms
 
         /// <summary>
         /// Gets or sets the maximum generation number for G.A. evolution 
-        /// (a stop-condition is fulfilled if <see cref="IGenerationAlgorithm.Population.Generation" /> is greater).
+        /// (a stop-condition is fulfilled if <see cref="IGAStatus.Generation" /> is greater).
         /// </summary>
         [Category("Stop conditions")]
         int? MaxGenerations { get; set; }
 
         /// <summary>
         /// Gets or sets the desired fitness value for G.A. evolution 
-        /// (a stop-condition is fulfilled if <see cref="IGenerationAlgorithm.Population.BestFitness" /> is lower).
+        /// (a stop-condition is fulfilled if <see cref="IGAStatus.BestFitness" /> is lower).
         /// </summary>
         [Category("Stop conditions")]
         double? DesiredFitness { get; set; }
